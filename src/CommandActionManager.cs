@@ -37,9 +37,8 @@ namespace TELVEVIO.CCW.CommandAction
         {
             if (action == null)
                 return;
-            bool doResult = action.Do();
             // A failed action is not recorded and leaves the redo history untouched.
-            if (!doResult)
+            if (!action.Do())
                 return;
             //we are running a new command so we cant have any redos
             redoActions.Clear();
